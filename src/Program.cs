@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace Install {
+	static class Program {
+
+		[STAThread]
+		static void Main() {
+			Application.Run(new MainForm());
+		}
+	}
+}
