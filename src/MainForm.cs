@@ -21,6 +21,10 @@ namespace Install {
 
 		public MainForm() {
 			InitializeComponent();
+			// Each step builds a new page, so the one taken off the panel is disposed.
+			splitContainer2.Panel2.ControlRemoved += delegate(object s, ControlEventArgs e) {
+				e.Control.Dispose();
+			};
 
 			this.Step0();
 			FormClosing += MainFormClosing;

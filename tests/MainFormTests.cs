@@ -97,7 +97,9 @@ namespace Install.Tests {
 			Assert.False(Find<Button>("btnNext").Enabled);
 
 			Find<CheckBox>("chkAccept").Checked = true;
+			Control licence = Page;
 			Click("btnBack");
+			Assert.True(licence.IsDisposed);
 			Click("btnNext");
 			Assert.True(Find<CheckBox>("chkAccept").Checked);
 			Assert.True(Find<Button>("btnNext").Enabled);
