@@ -107,7 +107,7 @@ namespace Install {
 			_03_Location.InstallPathChanged += delegate(object s, string path) {
 				_iPath = path;
 			};
-			_03_Location.DeveloperPasswordChaged += delegate(object s, string password) {
+			_03_Location.DeveloperPasswordChanged += delegate(object s, string password) {
 				_devPassword = password;
 			};
 

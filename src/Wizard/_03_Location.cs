@@ -6,7 +6,7 @@ namespace Install.Wizard {
 	public class _03_Location : UserControl {
 
 		public event EventHandler<string> InstallPathChanged;
-		public event EventHandler<string> DeveloperPasswordChaged;
+		public event EventHandler<string> DeveloperPasswordChanged;
 
 		public _03_Location(string path, string password) {
 			InitializeComponent();
@@ -20,8 +20,8 @@ namespace Install.Wizard {
 		}
 
 		void TxtPasswordTextChanged(object sender, EventArgs e) {
-			if(DeveloperPasswordChaged != null)
-				DeveloperPasswordChaged(this, txtPassword.Text);
+			if(DeveloperPasswordChanged != null)
+				DeveloperPasswordChanged(this, txtPassword.Text);
 		}
 
 		void InitializeComponent() {
