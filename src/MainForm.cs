@@ -11,7 +11,7 @@ namespace Install {
 
 		bool _eulaAccepted;
 
-		string _iPath;
+		string _installPath;
 		string _devPassword;
 
 		/// <summary>
@@ -30,7 +30,7 @@ namespace Install {
 			FormClosing += MainFormClosing;
 
 			string app = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-			_iPath = Path.Combine(app,"MyLTB");
+			_installPath = Path.Combine(app,"MyLTB");
 
 			_eulaAccepted = false;
 		}
@@ -103,9 +103,9 @@ namespace Install {
 		}
 
 		void Step3() {
-			var _03_Location = new _03_Location(_iPath, _devPassword) { Dock = DockStyle.Fill };
+			var _03_Location = new _03_Location(_installPath, _devPassword) { Dock = DockStyle.Fill };
 			_03_Location.InstallPathChanged += delegate(object s, string path) {
-				_iPath = path;
+				_installPath = path;
 			};
 			_03_Location.DeveloperPasswordChanged += delegate(object s, string password) {
 				_devPassword = password;
@@ -158,7 +158,7 @@ namespace Install {
 			// This runs on the UI thread and only returns when installing ends, so the form cannot
 			// close meanwhile. A non-empty password here always equals the expected one, because
 			// Step4 is the only way to reach this step.
-			var cancelled = _05_Install.DoInstall(_iPath,!string.IsNullOrEmpty(_devPassword));
+			var cancelled = _05_Install.DoInstall(_installPath,!string.IsNullOrEmpty(_devPassword));
 
 			// Prevent pressing Done before we are finished ...
 			this.FormClosing -= MainFormDoNotClose;
