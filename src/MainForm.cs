@@ -29,8 +29,7 @@ namespace Install {
 			this.Step0();
 			FormClosing += MainFormClosing;
 
-			string app = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-			_installPath = Path.Combine(app,"MyLTB");
+			_installPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),"MyLTB");
 
 			_eulaAccepted = false;
 		}
