@@ -54,21 +54,21 @@ namespace Install {
 		}
 
 		void Step0() {
-			var _00_Welcome = new _00_Welcome() { Dock = DockStyle.Fill };
+			var welcome = new _00_Welcome() { Dock = DockStyle.Fill };
 
 			btnBack.Enabled = false;
 			btnNext.Enabled = true;
 			_step = 0;
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_00_Welcome);
+			splitContainer2.Panel2.Controls.Add(welcome);
 		}
 
 		void Step1() {
 			// Each visit builds a new page, so the earlier answer is passed in and kept in
 			// _eulaAccepted.
-			var _01_EULA = new _01_EULA(_eulaAccepted) { Dock = DockStyle.Fill };
-			_01_EULA.AcceptEULA += delegate(object s, bool accepted) {
+			var eula = new _01_EULA(_eulaAccepted) { Dock = DockStyle.Fill };
+			eula.AcceptEULA += delegate(object s, bool accepted) {
 				btnNext.Enabled = _eulaAccepted = accepted;
 			};
 
@@ -77,11 +77,11 @@ namespace Install {
 			_step = 1;
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_01_EULA);
+			splitContainer2.Panel2.Controls.Add(eula);
 		}
 
 		void Step2() {
-			var _02_Login = new _02_Login() { Dock = DockStyle.Fill };
+			var login = new _02_Login() { Dock = DockStyle.Fill };
 
 			btnBack.Enabled = false;
 			btnNext.Enabled = false;
@@ -90,11 +90,11 @@ namespace Install {
 			_step = 2;
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_02_Login);
+			splitContainer2.Panel2.Controls.Add(login);
 
 			// Next is enabled only if the check passes. Back and Cancel are enabled again either
 			// way.
-			if(_02_Login.Check())
+			if(login.Check())
 				btnNext.Enabled = true;
 
 			btnBack.Enabled = true;
@@ -102,11 +102,11 @@ namespace Install {
 		}
 
 		void Step3() {
-			var _03_Location = new _03_Location(_installPath, _devPassword) { Dock = DockStyle.Fill };
-			_03_Location.InstallPathChanged += delegate(object s, string path) {
+			var location = new _03_Location(_installPath, _devPassword) { Dock = DockStyle.Fill };
+			location.InstallPathChanged += delegate(object s, string path) {
 				_installPath = path;
 			};
-			_03_Location.DeveloperPasswordChanged += delegate(object s, string password) {
+			location.DeveloperPasswordChanged += delegate(object s, string password) {
 				_devPassword = password;
 			};
 
@@ -117,7 +117,7 @@ namespace Install {
 			_step = 3;
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_03_Location);
+			splitContainer2.Panel2.Controls.Add(location);
 		}
 
 		void Step4() {
@@ -128,7 +128,7 @@ namespace Install {
 				return;
 			}
 
-			var _04_Ready = new _04_Ready() { Dock = DockStyle.Fill };
+			var ready = new _04_Ready() { Dock = DockStyle.Fill };
 
 			btnBack.Enabled = true;
 			btnNext.Enabled = true;
@@ -136,11 +136,11 @@ namespace Install {
 			_step = 4;
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_04_Ready);
+			splitContainer2.Panel2.Controls.Add(ready);
 		}
 
 		void Step5() {
-			var _05_Install = new _05_Install() { Dock = DockStyle.Fill };
+			var install = new _05_Install() { Dock = DockStyle.Fill };
 
 			btnBack.Enabled = false;
 			btnNext.Enabled = false;
@@ -148,7 +148,7 @@ namespace Install {
 			_step = 5;
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_05_Install);
+			splitContainer2.Panel2.Controls.Add(install);
 
 			// Cancel confirmation is now pointless
 			this.FormClosing -= MainFormClosing;
@@ -157,7 +157,7 @@ namespace Install {
 			// This runs on the UI thread and only returns when installing ends, so the form cannot
 			// close meanwhile. A non-empty password here always equals the expected one, because
 			// Step4 is the only way to reach this step.
-			var cancelled = _05_Install.DoInstall(_installPath,!string.IsNullOrEmpty(_devPassword));
+			var cancelled = install.DoInstall(_installPath,!string.IsNullOrEmpty(_devPassword));
 
 			// Prevent pressing Done before we are finished ...
 			this.FormClosing -= MainFormDoNotClose;
@@ -166,10 +166,10 @@ namespace Install {
 			btnCancel.Text = "Done";
 			btnCancel.Enabled = true;
 
-			var _06_Finished = new _06_Finished(cancelled) { Dock = DockStyle.Fill };
+			var finished = new _06_Finished(cancelled) { Dock = DockStyle.Fill };
 
 			splitContainer2.Panel2.Controls.Clear();
-			splitContainer2.Panel2.Controls.Add(_06_Finished);
+			splitContainer2.Panel2.Controls.Add(finished);
 		}
 
 		void BtnCancelClick(object sender, EventArgs e) {
